@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Assets.Scripts;
 using Assets.Scripts.PanelMatch.SelectMatch.TenKinds.Coat;
 using LitJson;
-using Assets.Scripts.CommonTools;
 
 /// <summary>
 /// Static icon builder for the coat list; all state lives in static fields, so it is shared by

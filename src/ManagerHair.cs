@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Assets.Scripts;
 using Assets.Scripts.PanelMatch.TenKinds;
 using LitJson;
-using Assets.Scripts.CommonTools;
 
 
 

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using Assets.Scripts;
 using LitJson;
-using Assets.Scripts.CommonTools;
 using Assets.Scripts.PanelMatch.SelectMatch.TenKinds.Handheld;
 
 /// <summary>
