@@ -340,7 +340,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (field.IsNotSerialized) continue;
+                    if (field.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                     object value = field.GetValue(from);
                     if (value is Object obj && map.ContainsKey(obj)) value = map[obj];
                     if (value is UnityEventBase evt) value = evt.CopyFor(map);
