@@ -132,7 +132,7 @@ public static class Commands
         Image image = go.GetComponent<Image>();
         Toggle toggle = go.GetComponent<Toggle>();
         if (text != null) line += " \"" + text.text.Replace("\n", "\\n") + "\"";
-        if (image != null && image.sprite != null) line += " sprite=" + image.sprite.name;
+        if (image != null && image.sprite != null) line += " sprite=" + (image.sprite.name != string.Empty ? image.sprite.name : image.sprite.texture.width + "x" + image.sprite.texture.height);
         if (toggle != null) line += " isOn=" + toggle.isOn;
         Console.WriteLine(line);
         foreach (GameObject child in Children(go)) Print(child, depth + 1);
