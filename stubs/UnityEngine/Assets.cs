@@ -40,11 +40,10 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture;
-        public Rect rect;
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite { texture = texture };
         }
     }
 
@@ -67,8 +66,7 @@ namespace UnityEngine
             Object found = null;
             if (systemTypeInstance == typeof(Sprite) && File.Exists(file + ".png"))
             {
-                Texture2D texture = Texture2D.FromPng(File.ReadAllBytes(file + ".png"));
-                found = new Sprite { name = Path.GetFileName(path), texture = texture, rect = new Rect(0, 0, texture.width, texture.height) };
+                found = new Sprite { name = Path.GetFileName(path), texture = Texture2D.FromPng(File.ReadAllBytes(file + ".png")) };
             }
             foreach (string ending in new[] { ".json", ".txt" })
             {

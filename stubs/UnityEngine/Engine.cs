@@ -15,7 +15,7 @@ namespace UnityEngine
         // Seconds of game time that one frame advances.
         public static float step = 1f / 30f;
         public static bool quit;
-        public static int frameCount;
+        static int frameCount;
 
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<GameObject> objects = new List<GameObject>();

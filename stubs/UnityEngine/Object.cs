@@ -29,10 +29,6 @@ namespace UnityEngine
             Engine.MarkDestroy(obj);
         }
 
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
     }
 
     public sealed class GameObject : Object
@@ -40,8 +36,6 @@ namespace UnityEngine
         [NonSerialized] internal List<Component> components = new List<Component>();
         [NonSerialized] internal bool active = true;
         [NonSerialized] Transform ownTransform;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name, params Type[] components)
         {
@@ -56,7 +50,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return ownTransform; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
 
         public bool activeInHierarchy
@@ -135,7 +128,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        [NonSerialized] public bool enabled = true;
+        public bool enabled = true;
 
         public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
@@ -174,11 +167,6 @@ namespace UnityEngine
         }
 
         public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
 
         public void SetParent(Transform newParent)
         {
