@@ -104,8 +104,7 @@ public class HatIcon : MonoBehaviour
     }
 
     /// <summary>
-    /// Repeats the show and hide over the same three piece lists, this time matching res1, res2 and
-    /// res3 each to its own list, so it settles the final visibility after ChangeHat.
+    /// Moves the selection mark to this hat's icon while the toggle is on.
     /// </summary>
     void UpdateIconState(int matchNo)
     {
@@ -113,59 +112,22 @@ public class HatIcon : MonoBehaviour
         {
             if (ManagerHat.hatList[i].no == matchNo)
             {
-
-                for (int j = 0; j < managerPlayer.hatRes1List.Count; j++)
+                for (int j = 0; j < ManagerHat.hatIconList.Count; j++)
                 {
-                    if (ManagerHat.hatList[i].res1 == managerPlayer.hatRes1List[j].name)
+                    if (ManagerHat.hatList[i].icon == ManagerHat.hatIconList[j].GetComponent<Image>().sprite.name)
                     {
                         if (toggle.isOn)
                         {
-                            managerPlayer.hatRes1List[j].SetActive(true);
+                            ManagerHat.hatIconList[j].transform.FindChild("Image").gameObject.SetActive(true);
                         }
                         else
                         {
-                            managerPlayer.hatRes1List[j].SetActive(false);
+                            ManagerHat.hatIconList[j].transform.FindChild("Image").gameObject.SetActive(false);
                         }
                     }
                     else
                     {
-                        managerPlayer.hatRes1List[j].SetActive(false);
-                    }
-                }
-                for (int j = 0; j < managerPlayer.hatRes2List.Count; j++)
-                {
-                    if (ManagerHat.hatList[i].res2 == managerPlayer.hatRes2List[j].name)
-                    {
-                        if (toggle.isOn)
-                        {
-                            managerPlayer.hatRes2List[j].SetActive(true);
-                        }
-                        else
-                        {
-                            managerPlayer.hatRes2List[j].SetActive(false);
-                        }
-                    }
-                    else
-                    {
-                        managerPlayer.hatRes2List[j].SetActive(false);
-                    }
-                }
-                for (int j = 0; j < managerPlayer.hatRes3List.Count; j++)
-                {
-                    if (ManagerHat.hatList[i].res3 == managerPlayer.hatRes3List[j].name)
-                    {
-                        if (toggle.isOn)
-                        {
-                            managerPlayer.hatRes3List[j].SetActive(true);
-                        }
-                        else
-                        {
-                            managerPlayer.hatRes3List[j].SetActive(false);
-                        }
-                    }
-                    else
-                    {
-                        managerPlayer.hatRes3List[j].SetActive(false);
+                        ManagerHat.hatIconList[j].transform.FindChild("Image").gameObject.SetActive(false);
                     }
                 }
             }

@@ -47,6 +47,18 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void EveryKindMarksOnlyTheIconLastPutOn()
+    {
+        OpenGame();
+        foreach (string kind in new[] { "Hair", "Makeup", "Coat", "Shirt", "Bottoms", "Socks", "Shoes", "Hat", "Necklace", "Handheld", "Dress" })
+        {
+            Do("click " + Icon(kind, 0), "click " + Icon(kind, 1));
+            Assert.False(Find(Icon(kind, 0) + "/Image").activeSelf, kind);
+            Assert.True(Find(Icon(kind, 1) + "/Image").activeSelf, kind);
+        }
+    }
+
+    [Fact]
     public void PajamasGiveWayToUnderwearOnlyWhileCoatShirtBottomsOrDressIsOn()
     {
         OpenGame();
