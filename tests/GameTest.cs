@@ -18,6 +18,7 @@ public abstract class GameTest : IDisposable
     protected const string Rig = "Canvas/Woman/ToyLayer_1/";
     protected AdsServer ads = new AdsServer();
     protected readonly List<string> log = new List<string>();
+    protected readonly List<string> errors = new List<string>();
     readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
 
     protected GameTest()
@@ -102,14 +103,10 @@ public abstract class GameTest : IDisposable
         throw new ArgumentException("no rig piece " + piece);
     }
 
-    protected List<string> Errors()
-    {
-        return log.FindAll(line => line.StartsWith("!"));
-    }
-
     void Logged(string condition, string stackTrace, LogType type)
     {
-        log.Add((type == LogType.Exception ? "!" : "") + condition);
+        log.Add(condition);
+        if (type == LogType.Exception) errors.Add(condition);
     }
 
     public void Dispose()

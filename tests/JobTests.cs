@@ -101,7 +101,7 @@ public class JobTests : GameTest
         Do("click " + Icon("Handheld", 0));
         Assert.True(Worn("w10001_Handheld"));
         Assert.False(Shown(Rig + "Ontology/Hand"));
-        Assert.Empty(Errors());
+        Assert.Empty(errors);
     }
 
     [Fact]

@@ -86,7 +86,7 @@ public class RuleTests : GameTest
         Assert.False(Find(Icon("Shirt", 0) + "/Image").activeSelf);
         Assert.True(Worn("w10001_Coat"));
         Assert.False(Shown(Rig + "Ontology/Pajamas"));
-        Assert.Empty(Errors());
+        Assert.Empty(errors);
     }
 
     [Fact]
@@ -101,7 +101,7 @@ public class RuleTests : GameTest
             Assert.False(Find(Icon("Dress", 1)).GetComponent<Toggle>().isOn);
             Do("click " + Icon(kind, 2));
         }
-        Assert.Empty(Errors());
+        Assert.Empty(errors);
     }
 
     [Fact]
