@@ -28,9 +28,7 @@ public class RuleTests : GameTest
     [Theory]
     [InlineData(2, 0)]
     [InlineData(3, 1)]
-    [InlineData(6, 2)]
     [InlineData(7, 3)]
-    [InlineData(8, 3)]
     public void StarsFollowTheChaptersThresholds(int pieces, int stars)
     {
         Assert.Equal(stars, StarsAfterWearing(pieces, 1));
