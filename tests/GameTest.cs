@@ -49,6 +49,7 @@ public abstract class GameTest : IDisposable
     protected void OpenGame()
     {
         Do("click Select/Button1", "click Canvas/Begin/In", "wait 0.5");
+        Assert.False(Shown("Canvas/Begin"));
     }
 
     protected void Chapter(int chapter)

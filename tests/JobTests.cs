@@ -22,7 +22,7 @@ public class JobTests : GameTest
     [Fact]
     public void StartPanelLoadsTheLevelsShrinksOnInAndAsksBeforeQuitting()
     {
-        Do("click Select/Button1", "wait 0.1");
+        Do("click Select/Button1");
         List<Assets.Scripts.PanelStart.Level> levels = Find("Canvas/Begin").GetComponent<ControllerStart>().levelList;
         Assert.Equal(9, levels.Count);
         Assert.Equal(new[] { 3, 5, 7 }, new[] { levels[0].oneStar, levels[0].twoStar, levels[0].threeStar });
@@ -37,7 +37,7 @@ public class JobTests : GameTest
         Assert.True(Engine.quit);
 
         Restart();
-        Do("click Select/Button1", "wait 0.1", "click Canvas/Begin/In");
+        Do("click Select/Button1", "click Canvas/Begin/In");
         Assert.NotEqual(1f, Find("Canvas/Begin").transform.localScale.x);
         Do("wait 0.3");
         Assert.False(Shown("Canvas/Begin"));

@@ -53,7 +53,8 @@ namespace UnityEngine
             Time.deltaTime = 0;
         }
 
-        // Destroys the objects of the scene now loaded, then builds the named one and wakes it.
+        // Destroys the objects of the scene now loaded, then builds the named one, wakes it and
+        // starts it, so that its scripts have had Start before any input reaches them.
         public static void LoadScene(string name)
         {
             foreach (GameObject go in roots) DestroyNow(go);
@@ -70,6 +71,7 @@ namespace UnityEngine
             {
                 if (go.activeInHierarchy) Activated(go);
             }
+            RunStarts();
         }
 
         internal static void RequestScene(string name)
