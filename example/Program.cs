@@ -6,15 +6,21 @@ public static class Program
 {
     public static void Main()
     {
-        Scenes.Register();
-        WWW.server = new AdsServer().Answer;
-        Engine.LoadScene("SceneSelect");
-        Engine.Frame();
+        StartGame(new AdsServer());
         string line;
         while (!Engine.quit && (line = Console.ReadLine()) != null)
         {
             Commands.Do(line);
         }
         if (!Engine.quit) Application.Quit();
+    }
+
+    // The two scenes known, the ads server answering, SceneSelect loaded and its first frame run.
+    public static void StartGame(AdsServer ads)
+    {
+        Scenes.Register();
+        WWW.server = ads.Answer;
+        Engine.LoadScene("SceneSelect");
+        Engine.Frame();
     }
 }

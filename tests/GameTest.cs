@@ -10,8 +10,8 @@ using Xunit;
 // The engine stand-in is one global state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test plays from a fresh start, as example/ does: the two scenes, the ads server stand-in,
-// its own PlayerPrefs file and the game's static catalogues empty.
+// Each test plays from a fresh start through example/'s own, with the ads server stand-in, its own
+// PlayerPrefs file and the game's static catalogues empty.
 public abstract class GameTest : IDisposable
 {
     protected const string Tips = "Canvas/Ui003/Border/Tips/";
@@ -25,7 +25,6 @@ public abstract class GameTest : IDisposable
     {
         Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
         Application.logMessageReceived += Logged;
-        Scenes.Register();
         Restart();
     }
 
@@ -40,9 +39,7 @@ public abstract class GameTest : IDisposable
                 if (field.GetValue(null) is IList list && !field.IsInitOnly) list.Clear();
             }
         }
-        WWW.server = ads.Answer;
-        Engine.LoadScene("SceneSelect");
-        Engine.Frame();
+        Program.StartGame(ads);
     }
 
     // Story 1, past the start panel: the chapter screen and the wardrobe.
