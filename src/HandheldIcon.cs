@@ -71,8 +71,7 @@ public class HandheldIcon : MonoBehaviour {
 
                 for (int j = 0; j < managerPlayer.handheldRes2List.Count; j++)
                 {
-                    // All three part lists are compared against res1, never res2 or res3.
-                    if (ManagerHandheld.handheldList[i].res1 == managerPlayer.handheldRes2List[j].name)
+                    if (ManagerHandheld.handheldList[i].res2 == managerPlayer.handheldRes2List[j].name)
                     {
 
                         if (toggle.isOn == true)
@@ -101,7 +100,7 @@ public class HandheldIcon : MonoBehaviour {
 
                 for (int j = 0; j < managerPlayer.handheldRes3List.Count; j++)
                 {
-                    if (ManagerHandheld.handheldList[i].res1 == managerPlayer.handheldRes3List[j].name)
+                    if (ManagerHandheld.handheldList[i].res3 == managerPlayer.handheldRes3List[j].name)
                     {
 
                         if (toggle.isOn == true)

@@ -60,11 +60,9 @@ public class HatIcon : MonoBehaviour
                         managerPlayer.hatRes1List[j].SetActive(false);
                     }
                 }
-                // This pass and the next compare against res1, not res2 or res3, so a piece is
-                // shown only if its name equals res1.
                 for (int j = 0; j < managerPlayer.hatRes2List.Count; j++)
                 {
-                    if (ManagerHat.hatList[i].res1 == managerPlayer.hatRes2List[j].name)
+                    if (ManagerHat.hatList[i].res2 == managerPlayer.hatRes2List[j].name)
                     {
                         if (toggle.isOn)
                         {
@@ -82,7 +80,7 @@ public class HatIcon : MonoBehaviour
                 }
                 for (int j = 0; j < managerPlayer.hatRes3List.Count; j++)
                 {
-                    if (ManagerHat.hatList[i].res1 == managerPlayer.hatRes3List[j].name)
+                    if (ManagerHat.hatList[i].res3 == managerPlayer.hatRes3List[j].name)
                     {
                         if (toggle.isOn)
                         {

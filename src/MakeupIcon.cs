@@ -26,8 +26,8 @@ public class MakeupIcon : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the pieces named like the chosen makeup and hides all others; all three lists are
-    /// matched against res1 only.
+    /// Shows the pieces named like the chosen makeup and hides all others; each list is matched
+    /// against its own resource.
     /// </summary>
     public void ChangeMakeup(int matchNo)
     {
@@ -55,7 +55,7 @@ public class MakeupIcon : MonoBehaviour
                 }
                 for (int j = 0; j < managerPlayer.makeupRes2List.Count; j++)
                 {
-                    if (ManagerMakeup.makeupList[i].res1 == managerPlayer.makeupRes2List[j].name)
+                    if (ManagerMakeup.makeupList[i].res2 == managerPlayer.makeupRes2List[j].name)
                     {
                         if (toggle.isOn)
                         {
@@ -73,7 +73,7 @@ public class MakeupIcon : MonoBehaviour
                 }
                 for (int j = 0; j < managerPlayer.makeupRes3List.Count; j++)
                 {
-                    if (ManagerMakeup.makeupList[i].res1 == managerPlayer.makeupRes3List[j].name)
+                    if (ManagerMakeup.makeupList[i].res3 == managerPlayer.makeupRes3List[j].name)
                     {
                         if (toggle.isOn)
                         {

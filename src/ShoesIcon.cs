@@ -64,7 +64,7 @@ public class ShoesIcon : MonoBehaviour
 				}
 				for (int gi = 0; gi < managerPlayer.shoesRes2List.Count; gi++) 
 				{
-					if (ManagerShoes.shoesList [i].res1 == managerPlayer.shoesRes2List [gi].name) 
+					if (ManagerShoes.shoesList [i].res2 == managerPlayer.shoesRes2List [gi].name) 
 					{
 						if (toggle.isOn) 
 						{
@@ -83,7 +83,7 @@ public class ShoesIcon : MonoBehaviour
 				}
 				for (int gi = 0; gi < managerPlayer.shoesRes3List.Count; gi++) 
 				{
-					if (ManagerShoes.shoesList [i].res1 == managerPlayer.shoesRes3List [gi].name) 
+					if (ManagerShoes.shoesList [i].res3 == managerPlayer.shoesRes3List [gi].name) 
 					{
 						if (toggle.isOn) 
 						{

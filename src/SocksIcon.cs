@@ -63,7 +63,7 @@ public class SocksIcon : MonoBehaviour
 				}
 				for (int gi = 0; gi < managerPlayer.socksRes2List.Count; gi++) 
 				{
-					if (ManagerSocks.socksList [i].res1 == managerPlayer.socksRes2List [gi].name) 
+					if (ManagerSocks.socksList [i].res2 == managerPlayer.socksRes2List [gi].name) 
 					{
 						if (toggle.isOn) 
 						{
@@ -82,7 +82,7 @@ public class SocksIcon : MonoBehaviour
 				}
 				for (int gi = 0; gi < managerPlayer.socksRes3List.Count; gi++) 
 				{
-					if (ManagerSocks.socksList [i].res1 == managerPlayer.socksRes3List [gi].name) 
+					if (ManagerSocks.socksList [i].res3 == managerPlayer.socksRes3List [gi].name) 
 					{
 						if (toggle.isOn) 
 						{

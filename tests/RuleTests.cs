@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts;
 using UnityEngine;
@@ -53,6 +54,30 @@ public class RuleTests : GameTest
             Do("click " + Icon(kind, 0), "click " + Icon(kind, 1));
             Assert.False(Find(Icon(kind, 0) + "/Image").activeSelf, kind);
             Assert.True(Find(Icon(kind, 1) + "/Image").activeSelf, kind);
+        }
+    }
+
+    // An item with a second and third part, whose pieces the Inspector put in the player's lists.
+    [Fact]
+    public void EveryKindShowsTheSecondAndThirdPartsOfItsItem()
+    {
+        OpenGame();
+        ManagerPlayer player = Find("Canvas/Woman").GetComponent<ManagerPlayer>();
+        foreach (string kind in new[] { "Makeup", "Socks", "Shoes", "Hat", "Handheld" })
+        {
+            string lower = kind.ToLower();
+            object row = ((IList)typeof(ManagerPlayer).Assembly.GetType("Manager" + kind).GetField(lower + "List").GetValue(null))[0];
+            List<GameObject> pieces = new List<GameObject>();
+            foreach (string part in new[] { "2", "3" })
+            {
+                row.GetType().GetField("res" + part).SetValue(row, kind + "_part" + part);
+                GameObject piece = new GameObject(kind + "_part" + part);
+                piece.SetActive(false);
+                ((List<GameObject>)typeof(ManagerPlayer).GetField(lower + "Res" + part + "List").GetValue(player)).Add(piece);
+                pieces.Add(piece);
+            }
+            Do("click " + Icon(kind, 0));
+            Assert.True(pieces[0].activeSelf && pieces[1].activeSelf, kind);
         }
     }
 
