@@ -121,9 +121,9 @@ public class ManageAdvertisement : MonoBehaviour {
 	private string devicelID = "66666666666";
 
 	//其他商城产品名
-	private string button1Name;
-	private string button2Name; 
-	private string button3Name;
+	private string button1Name = " ";
+	private string button2Name = " "; 
+	private string button3Name = " ";
 	private string buttonicon1path;
 	private string buttonicon2path;
 	private string buttonicon3path;

@@ -98,8 +98,9 @@ public class ManagePhoto : MonoBehaviour {
 	public void JudgeCell(Button button){
 		for (int i = 0; i < cells.Count; i++) {
 			// Cells are matched by name, since each clone's name ends with its index. Indexing
-			// cells[i] relies on keys running 0..Count-1 without gaps.
-			if (cells [i].name == button.name) {
+			// cells[i] relies on keys running 0..Count-1 without gaps. A cell already destroyed
+			// equals null and is passed over.
+			if (cells [i] != null && cells [i].name == button.name) {
 				button = cells [i];
 				Debug.Log ("打印出找到的button的名字" + button.name);
 				Destroy (button.gameObject);
@@ -141,7 +142,6 @@ public class ManagePhoto : MonoBehaviour {
 	}
 
 	private void AddImage(Image nowImage){
-		AddCell ();
 		itemImage = AddCell ().transform.FindChild ("Photo").GetComponent<Image>();
 		itemImage.sprite = nowImage.sprite;
 	}
