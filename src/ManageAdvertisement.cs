@@ -22,7 +22,7 @@ public class ManageAdvertisement : MonoBehaviour {
 	//退出按钮
 	private Button AdvertisButton001_1;
 	//进入应用的按钮
-	private Button AdverTisButton001_2;
+	private Button AdvertisButton001_2;
 
 	private Image AdvertisImage001;
 
@@ -117,8 +117,8 @@ public class ManageAdvertisement : MonoBehaviour {
 	/// </summary>
 	private string adsShow = "https://ads-server.example/server/ads/adsShow";
 	private string adsPress = "https://ads-server.example/server/ads/adsPress";
-	private string adsStart1 = "https://ads-server.example/server/ads/appStart";
-	private string devicelID = "66666666666";
+	private string adsStart = "https://ads-server.example/server/ads/appStart";
+	private string deviceID = "66666666666";
 
 	//其他商城产品名
 	private string button1Name = " ";
@@ -138,7 +138,7 @@ public class ManageAdvertisement : MonoBehaviour {
 
 
 	/// <summary>
-	/// GetdeviceID and SystemName must run before AppStart so the start report carries the device
+	/// GetDeviceID and SystemName must run before AppStart so the start report carries the device
 	/// id and system name. The ad fetch is asynchronous, so the UI lookups below are assigned
 	/// before any downloaded data arrives.
 	/// </summary>
@@ -146,7 +146,7 @@ public class ManageAdvertisement : MonoBehaviour {
 		//唯一D
 		GetTime();
 		//deviceID
-		GetdeviceID();
+		GetDeviceID();
 		//获取系统名
 		SystemName();
 		//			广告
@@ -163,8 +163,8 @@ public class ManageAdvertisement : MonoBehaviour {
 		AdvertisButton001_1 = transform.FindChild ("Advertising001/Button1").GetComponent<Button> ();
 		AdvertisButton001_1.onClick.AddListener (OnClickAdvertisButton001_1);
 
-		AdverTisButton001_2 = transform.FindChild ("Advertising001/Button2").GetComponent<Button> ();
-		AdverTisButton001_2.onClick.AddListener (OnClickAdvertisButton001_1);
+		AdvertisButton001_2 = transform.FindChild ("Advertising001/Button2").GetComponent<Button> ();
+		AdvertisButton001_2.onClick.AddListener (OnClickAdvertisButton001_1);
 
 		AdvertisButton002_1 = transform.FindChild ("Advertising002/Button").GetComponent<Button> ();
 		AdvertisButton002_1.onClick.AddListener (OnClickAdvertisButton002_1);
@@ -208,12 +208,12 @@ public class ManageAdvertisement : MonoBehaviour {
 
 
 	//获取deviceID 
-	void GetdeviceID(){
+	void GetDeviceID(){
 		// TalkingData can return null here. The fallback keeps a deviceID value for every report.
-		devicelID = TalkingDataGA.GetDeviceId ();
-		Debug.Log (devicelID);
-		if (devicelID == null) {
-			devicelID = "Eidor";
+		deviceID = TalkingDataGA.GetDeviceId ();
+		Debug.Log (deviceID);
+		if (deviceID == null) {
+			deviceID = "Eidor";
 		}
 	}
 
@@ -232,10 +232,10 @@ public class ManageAdvertisement : MonoBehaviour {
 		// ad-list URL.
 		appstart.Add ("productID", "13");
 		appstart.Add ("system", systemname);
-		if (devicelID != null) {
-			appstart.Add ("deviceID",devicelID);
+		if (deviceID != null) {
+			appstart.Add ("deviceID",deviceID);
 		}	
-		StartCoroutine(Post(adsStart1,appstart));
+		StartCoroutine(Post(adsStart,appstart));
 
 		foreach (var item in appstart) {
 			Debug.Log (item);
@@ -259,34 +259,34 @@ public class ManageAdvertisement : MonoBehaviour {
 	}
 
 	//调转
-	void TiaoZhuan(string nameself1){
+	void JumpTo(string target){
 		// On Android, a value whose first dot-separated part is "com" is treated as a package name
 		// and passed to the activity's isAppInstalled Java method. Anything else is opened as a
 		// URL.
 		if (Application.platform == RuntimePlatform.Android) {
-			string[] nameself  = nameself1.Split('.');
-			Debug.Log (nameself[0] + "))))))))))))))");
-			if (nameself[0] == "com") {
+			string[] parts  = target.Split('.');
+			Debug.Log (parts[0] + "))))))))))))))");
+			if (parts[0] == "com") {
 				AndroidJavaClass jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 				AndroidJavaObject activity = jo.GetStatic<AndroidJavaObject>("currentActivity");
-				activity.Call("isAppInstalled",nameself1);
+				activity.Call("isAppInstalled",target);
 
 			} else {
-				Application.OpenURL(nameself1);
+				Application.OpenURL(target);
 			}
 
 		}
 
 		if(Application.platform == RuntimePlatform.OSXEditor){
 
-			Debug.Log (nameself1);
-			string appURL = "itms-apps://"+nameself1;
+			Debug.Log (target);
+			string appURL = "itms-apps://"+target;
 			Application.OpenURL(appURL);
 		}
 
 		if(Application.platform == RuntimePlatform.IPhonePlayer){
-			Debug.Log (nameself1);
-			string appURL = "itms-apps://"+nameself1;
+			Debug.Log (target);
+			string appURL = "itms-apps://"+target;
 			Application.OpenURL(appURL);
 		}
 
@@ -304,31 +304,31 @@ public class ManageAdvertisement : MonoBehaviour {
 		// The click report is started before the cover hides and the jump happens.
 		StartCoroutine (Post (adsPress, adscover));
 		Advertising001.gameObject.SetActive (false);
-		TiaoZhuan (nowName);
+		JumpTo (nowName);
 	}
 
 	void OnClickAdvertisButton002_1(){
 		StartCoroutine (Post (adsPress, adsbanner));
-		TiaoZhuan (nowName);
+		JumpTo (nowName);
 	}
 
 	void OnClickAdvertisButton003_1(){
 		StartCoroutine (Post (adsPress, adsicon1));
 
-		TiaoZhuan (button1Name);
+		JumpTo (button1Name);
 
 	}
 
 	void OnClickAdvertisButton003_2(){
 		StartCoroutine (Post (adsPress, adsicon2));
 
-		TiaoZhuan (button2Name);
+		JumpTo (button2Name);
 	}
 
 	void OnClickAdvertisButton003_3(){
 		StartCoroutine (Post (adsPress, adsicon3));
 
-		TiaoZhuan (button3Name);
+		JumpTo (button3Name);
 	}
 
 
@@ -476,48 +476,48 @@ public class ManageAdvertisement : MonoBehaviour {
 	public void JudgeName(){
 		// Range with int bounds excludes the upper bound, so the index is 0..Count-1. With Count 0
 		// it returns 0, which is why all indexing sits inside the count check.
-		int Choushu = UnityEngine.Random.Range (0, nameList.Count);
+		int index = UnityEngine.Random.Range (0, nameList.Count);
 
 		if (nameList.Count != 0) {
 			if (Application.platform == RuntimePlatform.Android) {
-				nowName = androidNameList [Choushu];
+				nowName = androidNameList [index];
 
 			} else if (Application.platform == RuntimePlatform.IPhonePlayer) {
-				nowName = appleIDList [Choushu];
+				nowName = appleIDList [index];
 			} else {
-				nowName = androidNameList [Choushu];
+				nowName = androidNameList [index];
 			}
 
-			nowIcon = iconList [Choushu];
+			nowIcon = iconList [index];
 
-			nowBanner = bannerList [Choushu];
+			nowBanner = bannerList [index];
 
-			nowCover = coverList [Choushu];
+			nowCover = coverList [index];
 
 
 			// Banner and cover report the same picked ad and differ only in adsType: 1 for cover,
 			// 2 for banner, 3 for icon.
-			adsbanner.Add ("targetProductID",targetProductID[Choushu]);
+			adsbanner.Add ("targetProductID",targetProductID[index]);
 			adsbanner.Add ("productID", "13");
 			adsbanner.Add ("system", systemname);
 
-			if (devicelID != null) {
-				adsbanner.Add ("deviceID",devicelID);
+			if (deviceID != null) {
+				adsbanner.Add ("deviceID",deviceID);
 			}
 
-			adsbanner.Add ("adsName", nameList[Choushu]);
+			adsbanner.Add ("adsName", nameList[index]);
 			adsbanner.Add ("adsType", "2");
 
 
-			adscover.Add ("targetProductID",targetProductID[Choushu]);
+			adscover.Add ("targetProductID",targetProductID[index]);
 			adscover.Add ("productID", "13");
 			adscover.Add ("system", systemname);
 
-			if (devicelID != null) {
-				adscover.Add ("deviceID",devicelID);
+			if (deviceID != null) {
+				adscover.Add ("deviceID",deviceID);
 			}
 
-			adscover.Add ("adsName", nameList[Choushu]);
+			adscover.Add ("adsName", nameList[index]);
 			adscover.Add ("adsType", "1");
 
 			foreach (var item in adsbanner) {
@@ -530,33 +530,29 @@ public class ManageAdvertisement : MonoBehaviour {
 
 	public void JudgeIconName1(){
 		// Each icon draws its own index, so two icons can show the same ad.
-		int Choushu = UnityEngine.Random.Range (0, nameList.Count);
-
-		string ico = " ";
+		int index = UnityEngine.Random.Range (0, nameList.Count);
 
 		if (nameList.Count != 0) {
 			if (Application.platform == RuntimePlatform.Android) {
-				ico = androidNameList [Choushu];
+				button1Name = androidNameList [index];
 
 			} else if (Application.platform == RuntimePlatform.IPhonePlayer) {
-				ico = appleIDList [Choushu];
+				button1Name = appleIDList [index];
 			} else {
-				ico = androidNameList [Choushu];
+				button1Name = androidNameList [index];
 			}
 
-			button1Name = ico;
+			buttonicon1path = iconList [index];
 
-			buttonicon1path = iconList [Choushu];
-
-			adsicon1.Add ("targetProductID",targetProductID[Choushu]);
+			adsicon1.Add ("targetProductID",targetProductID[index]);
 			adsicon1.Add ("productID", "13");
 			adsicon1.Add ("system", systemname);
 
-			if (devicelID != null) {
-				adsicon1.Add ("deviceID",devicelID);
+			if (deviceID != null) {
+				adsicon1.Add ("deviceID",deviceID);
 			}
 
-			adsicon1.Add ("adsName", nameList[Choushu]);
+			adsicon1.Add ("adsName", nameList[index]);
 			adsicon1.Add ("adsType", "3");
 
 		}
@@ -564,66 +560,58 @@ public class ManageAdvertisement : MonoBehaviour {
 	}
 
 	public void JudgeIconName2(){
-		int Choushu = UnityEngine.Random.Range (0, nameList.Count);
-
-		string ico1 = " ";
+		int index = UnityEngine.Random.Range (0, nameList.Count);
 
 		if (nameList.Count != 0) {
 			if (Application.platform == RuntimePlatform.Android) {
-				ico1 = androidNameList [Choushu];
+				button2Name = androidNameList [index];
 
 			} else if (Application.platform == RuntimePlatform.IPhonePlayer) {
-				ico1 = appleIDList [Choushu];
+				button2Name = appleIDList [index];
 			} else {
-				ico1 = androidNameList [Choushu];
+				button2Name = androidNameList [index];
 			}
 
-			button2Name = ico1;
+			buttonicon2path = iconList [index];
 
-			buttonicon2path = iconList [Choushu];
-
-			adsicon2.Add ("targetProductID",targetProductID[Choushu]);
+			adsicon2.Add ("targetProductID",targetProductID[index]);
 			adsicon2.Add ("productID", "13");
 			adsicon2.Add ("system", systemname);
 
-			if (devicelID != null) {
-				adsicon2.Add ("deviceID",devicelID);
+			if (deviceID != null) {
+				adsicon2.Add ("deviceID",deviceID);
 			}
 
-			adsicon2.Add ("adsName", nameList[Choushu]);
+			adsicon2.Add ("adsName", nameList[index]);
 			adsicon2.Add ("adsType", "3");
 
 		}
 	}
 
 	public void JudgeIconName3(){
-		int Choushu = UnityEngine.Random.Range (0, nameList.Count);
-
-		string ico2 = " ";
+		int index = UnityEngine.Random.Range (0, nameList.Count);
 
 		if (nameList.Count != 0) {
 			if (Application.platform == RuntimePlatform.Android) {
-				ico2 = androidNameList [Choushu];
+				button3Name = androidNameList [index];
 
 			} else if (Application.platform == RuntimePlatform.IPhonePlayer) {
-				ico2 = appleIDList [Choushu];
+				button3Name = appleIDList [index];
 			} else {
-				ico2 = androidNameList [Choushu];
+				button3Name = androidNameList [index];
 			}
 
-			button3Name = ico2;
+			buttonicon3path = iconList [index];
 
-			buttonicon3path = iconList [Choushu];
-
-			adsicon3.Add ("targetProductID",targetProductID[Choushu]);
+			adsicon3.Add ("targetProductID",targetProductID[index]);
 			adsicon3.Add ("productID", "13");
 			adsicon3.Add ("system", systemname);
 
-			if (devicelID != null) {
-				adsicon3.Add ("deviceID",devicelID);
+			if (deviceID != null) {
+				adsicon3.Add ("deviceID",deviceID);
 			}
 
-			adsicon3.Add ("adsName", nameList[Choushu]);
+			adsicon3.Add ("adsName", nameList[index]);
 			adsicon3.Add ("adsType", "3");
 
 		}
