@@ -76,7 +76,7 @@ public class YoMobManager : MonoBehaviour
     }
 
     //点击视频icon播放广告
-    public void PlayIconAd(GameObject Go)
+    public void PlayIconAd(GameObject lockBtnGo)
     {
         // Ads are only tried on iOS and Android; on any other platform, including the editor,
         // nothing plays and no reward is given.
@@ -92,7 +92,7 @@ public class YoMobManager : MonoBehaviour
                     TGSDK.AdRewardSuccessCallback = (ret) =>
                     {
                         Debug.Log("播放广告");
-                        UnlockIcon(Go);                 //开始发放奖励                        
+                        UnlockIcon(lockBtnGo);                 //开始发放奖励                        
                         Debug.Log("发放奖励完成");
                     };
                 }
@@ -112,7 +112,7 @@ public class YoMobManager : MonoBehaviour
                     TGSDK.AdRewardSuccessCallback = (ret) =>
                     {
                         Debug.Log("发放奖励");
-                        UnlockIcon(Go);                 //开始发放奖励
+                        UnlockIcon(lockBtnGo);                 //开始发放奖励
                         Debug.Log("发放奖励完成");
                     };
                 }
@@ -358,7 +358,7 @@ public class YoMobManager : MonoBehaviour
         //随机选择收藏服饰
         int index = UnityEngine.Random.Range(0, starMatchList.Count);
         string iconPicName = string.Empty;                                                              //icon名字
-        string tItle = string.Empty;                                                                    //服饰介绍
+        string title = string.Empty;                                                                    //服饰介绍
 
         //遍历头发
         foreach (Assets.Scripts.PanelMatch.TenKinds.Hair hair in ManagerHair.hairList)
@@ -366,17 +366,17 @@ public class YoMobManager : MonoBehaviour
             if (hair.res1 == starMatchList[index])
             {
                 iconPicName = hair.icon;
-                tItle = hair.intro;
+                title = hair.intro;
             }
             else if (hair.res2 == starMatchList[index])
             {
                 iconPicName = hair.icon;
-                tItle = hair.intro;
+                title = hair.intro;
             }
             else if (hair.res3 == starMatchList[index])
             {
                 iconPicName = hair.icon;
-                tItle = hair.intro;
+                title = hair.intro;
             }
         }
         //遍历头饰
@@ -385,17 +385,17 @@ public class YoMobManager : MonoBehaviour
             if (hat.res1 == starMatchList[index])
             {
                 iconPicName = hat.icon;
-                tItle = hat.intro;
+                title = hat.intro;
             }
             else if (hat.res2 == starMatchList[index])
             {
                 iconPicName = hat.icon;
-                tItle = hat.intro;
+                title = hat.intro;
             }
             else if (hat.res3 == starMatchList[index])
             {
                 iconPicName = hat.icon;
-                tItle = hat.intro;
+                title = hat.intro;
             }
         }
         //遍历面妆
@@ -404,17 +404,17 @@ public class YoMobManager : MonoBehaviour
             if (makeup.res1 == starMatchList[index])
             {
                 iconPicName = makeup.icon;
-                tItle = makeup.intro;
+                title = makeup.intro;
             }
             else if (makeup.res2 == starMatchList[index])
             {
                 iconPicName = makeup.icon;
-                tItle = makeup.intro;
+                title = makeup.intro;
             }
             else if (makeup.res3 == starMatchList[index])
             {
                 iconPicName = makeup.icon;
-                tItle = makeup.intro;
+                title = makeup.intro;
             }
         }
         //遍历衬衫
@@ -423,17 +423,17 @@ public class YoMobManager : MonoBehaviour
             if (shirt.res1 == starMatchList[index])
             {
                 iconPicName = shirt.icon;
-                tItle = shirt.intro;
+                title = shirt.intro;
             }
             else if (shirt.res2 == starMatchList[index])
             {
                 iconPicName = shirt.icon;
-                tItle = shirt.intro;
+                title = shirt.intro;
             }
             else if (shirt.res3 == starMatchList[index])
             {
                 iconPicName = shirt.icon;
-                tItle = shirt.intro;
+                title = shirt.intro;
             }
         }
         //遍历裤子
@@ -442,17 +442,17 @@ public class YoMobManager : MonoBehaviour
             if (bottoms.res1 == starMatchList[index])
             {
                 iconPicName = bottoms.icon;
-                tItle = bottoms.intro;
+                title = bottoms.intro;
             }
             else if (bottoms.res2 == starMatchList[index])
             {
                 iconPicName = bottoms.icon;
-                tItle = bottoms.intro;
+                title = bottoms.intro;
             }
             else if (bottoms.res3 == starMatchList[index])
             {
                 iconPicName = bottoms.icon;
-                tItle = bottoms.intro;
+                title = bottoms.intro;
             }
         }
         //遍历外套
@@ -461,17 +461,17 @@ public class YoMobManager : MonoBehaviour
             if (coat.res1 == starMatchList[index])
             {
                 iconPicName = coat.icon;
-                tItle = coat.intro;
+                title = coat.intro;
             }
             else if (coat.res2 == starMatchList[index])
             {
                 iconPicName = coat.icon;
-                tItle = coat.intro;
+                title = coat.intro;
             }
             else if (coat.res3 == starMatchList[index])
             {
                 iconPicName = coat.icon;
-                tItle = coat.intro;
+                title = coat.intro;
             }
         }
         //遍历袜子
@@ -480,17 +480,17 @@ public class YoMobManager : MonoBehaviour
             if (socks.res1 == starMatchList[index])
             {
                 iconPicName = socks.icon;
-                tItle = socks.intro;
+                title = socks.intro;
             }
             else if (socks.res2 == starMatchList[index])
             {
                 iconPicName = socks.icon;
-                tItle = socks.intro;
+                title = socks.intro;
             }
             else if (socks.res3 == starMatchList[index])
             {
                 iconPicName = socks.icon;
-                tItle = socks.intro;
+                title = socks.intro;
             }
         }
         //遍历鞋子
@@ -499,17 +499,17 @@ public class YoMobManager : MonoBehaviour
             if (shoes.res1 == starMatchList[index])
             {
                 iconPicName = shoes.icon;
-                tItle = shoes.intro;
+                title = shoes.intro;
             }
             else if (shoes.res2 == starMatchList[index])
             {
                 iconPicName = shoes.icon;
-                tItle = shoes.intro;
+                title = shoes.intro;
             }
             else if (shoes.res3 == starMatchList[index])
             {
                 iconPicName = shoes.icon;
-                tItle = shoes.intro;
+                title = shoes.intro;
             }
         }
         //遍历手持物
@@ -518,36 +518,36 @@ public class YoMobManager : MonoBehaviour
             if (handheld.res1 == starMatchList[index])
             {
                 iconPicName = handheld.icon;
-                tItle = handheld.intro;
+                title = handheld.intro;
             }
             else if (handheld.res2 == starMatchList[index])
             {
                 iconPicName = handheld.icon;
-                tItle = handheld.intro;
+                title = handheld.intro;
             }
             else if (handheld.res3 == starMatchList[index])
             {
                 iconPicName = handheld.icon;
-                tItle = handheld.intro;
+                title = handheld.intro;
             }
         }
         //遍历项链
-        foreach (Assets.Scripts.PanelMatch.SelectMatch.TenKinds.Necklace.Necklace neckLace in ManagerNecklace.necklaceList)
+        foreach (Assets.Scripts.PanelMatch.SelectMatch.TenKinds.Necklace.Necklace necklace in ManagerNecklace.necklaceList)
         {
-            if (neckLace.res1 == starMatchList[index])
+            if (necklace.res1 == starMatchList[index])
             {
-                iconPicName = neckLace.icon;
-                tItle = neckLace.intro;
+                iconPicName = necklace.icon;
+                title = necklace.intro;
             }
-            else if (neckLace.res2 == starMatchList[index])
+            else if (necklace.res2 == starMatchList[index])
             {
-                iconPicName = neckLace.icon;
-                tItle = neckLace.intro;
+                iconPicName = necklace.icon;
+                title = necklace.intro;
             }
-            else if (neckLace.res3 == starMatchList[index])
+            else if (necklace.res3 == starMatchList[index])
             {
-                iconPicName = neckLace.icon;
-                tItle = neckLace.intro;
+                iconPicName = necklace.icon;
+                title = necklace.intro;
             }
         }
         //遍历连衣裙
@@ -556,24 +556,24 @@ public class YoMobManager : MonoBehaviour
             if (dress.res1 == starMatchList[index])
             {
                 iconPicName = dress.icon;
-                tItle = dress.intro;
+                title = dress.intro;
             }
             else if (dress.res2 == starMatchList[index])
             {
                 iconPicName = dress.icon;
-                tItle = dress.intro;
+                title = dress.intro;
             }
             else if (dress.res3 == starMatchList[index])
             {
                 iconPicName = dress.icon;
-                tItle = dress.intro;
+                title = dress.intro;
             }
         }
         // If nothing matched, iconPicName stays empty and the path becomes "Icon/".
         string iconName = "Icon/" + iconPicName;                                //icon名字
 
         //显示没有解锁的样子
-        introTxt.text = tItle;
+        introTxt.text = title;
         Image image = transform.FindChild("LayerTip/Image/Image").GetComponent<Image>();
         image.gameObject.SetActive(true);
         image.sprite = Resources.Load(iconName, typeof(Sprite)) as Sprite;
