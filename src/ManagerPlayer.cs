@@ -886,70 +886,70 @@ public class ManagerPlayer : MonoBehaviour {
 	/// layer will not match the outfit.
 	/// </summary>
 	public void isDisplayPajamas(){
-		bool isI=true;
+		bool nothingWorn=true;
 		for (int i = 0; i < coatRes1List.Count; i++) {
 			if (coatRes1List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < coatRes2List.Count; i++) {
 			if (coatRes2List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < coatRes3List.Count; i++) {
 			if (coatRes3List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < shirtRes1List.Count; i++) {
 			if (shirtRes1List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < shirtRes2List.Count; i++) {
 			if (shirtRes2List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < shirtRes3List.Count; i++) {
 			if (shirtRes3List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < bottomsRes1List.Count; i++) {
 			if (bottomsRes1List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < bottomsRes2List.Count; i++) {
 			if (bottomsRes2List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < bottomsRes3List.Count; i++) {
 			if (bottomsRes3List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < dressRes1List.Count; i++) {
 			if (dressRes1List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < dressRes2List.Count; i++) {
 			if (dressRes2List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 		for (int i = 0; i < dressRes3List.Count; i++) {
 			if (dressRes3List[i].activeSelf) {
-				isI=false;
+				nothingWorn=false;
 			}
 		}
 
 		// True means none of the checked categories is worn.
-		if (isI) {
+		if (nothingWorn) {
 			bra.SetActive(false);
 			briefs.SetActive(false);
 			pajamas.SetActive(true);
@@ -966,42 +966,42 @@ public class ManagerPlayer : MonoBehaviour {
 	/// bottoms is chosen, so the new piece wins.
 	/// </summary>
 	public void isHideDress(){
-		bool isI=false;
+		bool shirtOrBottomsWorn=false;
 
 		for (int i = 0; i < shirtRes1List.Count; i++) {
 			if (shirtRes1List[i].activeSelf) {
-				isI=true;
+				shirtOrBottomsWorn=true;
 			}
 		}
 		for (int i = 0; i < shirtRes2List.Count; i++) {
 			if (shirtRes2List[i].activeSelf) {
-				isI=true;
+				shirtOrBottomsWorn=true;
 			}
 		}
 		for (int i = 0; i < shirtRes3List.Count; i++) {
 			if (shirtRes3List[i].activeSelf) {
-				isI=true;
+				shirtOrBottomsWorn=true;
 			}
 		}
 		for (int i = 0; i < bottomsRes1List.Count; i++) {
 			if (bottomsRes1List[i].activeSelf) {
-				isI=true;
+				shirtOrBottomsWorn=true;
 			}
 		}
 		for (int i = 0; i < bottomsRes2List.Count; i++) {
 			if (bottomsRes2List[i].activeSelf) {
-				isI=true;
+				shirtOrBottomsWorn=true;
 			}
 		}
 		for (int i = 0; i < bottomsRes3List.Count; i++) {
 			if (bottomsRes3List[i].activeSelf) {
-				isI=true;
+				shirtOrBottomsWorn=true;
 			}
 		}
 
 		// Nothing changes when no shirt or bottoms is on, so calling this is harmless when the
 		// outfit has no clash.
-		if (isI) {
+		if (shirtOrBottomsWorn) {
 			for (int i = 0; i < dressRes1List.Count; i++) {
 				if (dressRes1List[i].activeSelf) {
 					dressRes1List [i].SetActive (false);
@@ -1030,24 +1030,24 @@ public class ManagerPlayer : MonoBehaviour {
 	/// both on, whichever of this method or isHideDress runs first decides which one stays.
 	/// </summary>
 	public void isHideShirtBot(){
-		bool isI=false;
+		bool dressWorn=false;
 		for (int i = 0; i < dressRes1List.Count; i++) {
 			if (dressRes1List[i].activeSelf) {
-				isI=true;
+				dressWorn=true;
 			}
 		}
 		for (int i = 0; i < dressRes2List.Count; i++) {
 			if (dressRes2List[i].activeSelf) {
-				isI=true;
+				dressWorn=true;
 			}
 		}
 		for (int i = 0; i < dressRes3List.Count; i++) {
 			if (dressRes3List[i].activeSelf) {
-				isI=true;
+				dressWorn=true;
 			}
 		}
 		// Coats are left alone, so a coat can still be worn over a dress.
-		if (isI) {
+		if (dressWorn) {
 			for (int i = 0; i < shirtRes1List.Count; i++) {
 				if (shirtRes1List[i].activeSelf) {
 					shirtRes1List [i].SetActive (false);
