@@ -112,10 +112,10 @@ public class ManagerBottoms : MonoBehaviour
     /// <summary>
     /// 动态添加装扮
     /// </summary>
-    public static void InstanBottoms(GameObject Go)
+    public static void InstanBottoms(GameObject bottomsGameObject)
     {
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;
+        icon = bottomsGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
+        iconContainer = bottomsGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;
 
         //创建模板
         GameObject icon1 = Instantiate<GameObject>(icon);

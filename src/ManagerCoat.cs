@@ -82,10 +82,10 @@ public class ManagerCoat : MonoBehaviour {
                 g.GetComponent<RectTransform>().localEulerAngles = new Vector3(0, 0, 0);
                 g.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
                 Image img = g.GetComponent<Image>();
-                string mdzz = "Icon/" + coatList[i].icon;
+                string iconPath = "Icon/" + coatList[i].icon;
                 // If the sprite is not found under Resources/Icon, sprite is null and the
                 // sprite.name read below throws.
-                img.sprite = Resources.Load(mdzz, typeof(Sprite)) as Sprite;
+                img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
                 Text text = g.transform.FindChild("Text").GetComponent<Text>();
                 text.text = coatList[i].name;
                 CoatIcon instanceCoat = g.GetComponent<CoatIcon>();
@@ -114,11 +114,11 @@ public class ManagerCoat : MonoBehaviour {
     /// Adds one extra icon with a fixed sprite, using the coat at index num. num is 0 unless
     /// InstantiateIcon matched something first.
     /// </summary>
-    public static void instanCoat(GameObject Go)
+    public static void instanCoat(GameObject coatGameObject)
     {
 
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;//Factory是个空物体，存放在此
+        icon = coatGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory
+        iconContainer = coatGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;//Factory是个空物体，存放在此
         GameObject g = GameObject.Instantiate(icon);
         g.SetActive(true);
         g.transform.SetParent(iconContainer.transform);
@@ -127,8 +127,8 @@ public class ManagerCoat : MonoBehaviour {
         g.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         Image img = g.GetComponent<Image>();
         // This fixed sprite name is also what UpdateIconState compares against coat.icon.
-        string mdzz = "Icon/Icon1000903";
-        img.sprite = Resources.Load(mdzz, typeof(Sprite)) as Sprite;
+        string iconPath = "Icon/Icon1000903";
+        img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
         Text text = g.transform.FindChild("Text").GetComponent<Text>();
         text.text = coatList[num].name;
         CoatIcon instanceCoat = g.GetComponent<CoatIcon>();

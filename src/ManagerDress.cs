@@ -87,10 +87,10 @@ public class ManagerDress : MonoBehaviour {
     /// <summary>
     /// Uses num, so if it runs before InstanIcon it takes index 0.
     /// </summary>
-    public static void InstanDress(GameObject Go)
+    public static void InstanDress(GameObject dressGo)
     {
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;
+        icon = dressGo.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
+        iconContainer = dressGo.transform.FindChild("ScrollRect/IconContainer").gameObject;
 
         GameObject g = GameObject.Instantiate(icon);
         g.SetActive(true);

@@ -71,8 +71,8 @@ public class ManagerHair : MonoBehaviour {
                 g.GetComponent<RectTransform>().localEulerAngles = new Vector3(0, 0, 0);
                 g.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
                 Image img = g.GetComponent<Image>();
-                string mdzz = "Icon/" + hairList[i].icon;
-                img.sprite = Resources.Load(mdzz, typeof(Sprite)) as Sprite;
+                string iconPath = "Icon/" + hairList[i].icon;
+                img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
                 Text text = g.transform.FindChild("Text").GetComponent<Text>();
                 text.text = hairList[i].name;
                 HairIcon instanceHair = g.GetComponent<HairIcon>();
@@ -98,11 +98,11 @@ public class ManagerHair : MonoBehaviour {
     /// <summary>
     /// Extra icon with a fixed sprite for hairList[_num]. It throws if hairList is empty.
     /// </summary>
-    public static void instanHair(GameObject Go)
+    public static void instanHair(GameObject hairGameObject)
     {
 
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;//Factory是空物体，存放icon
+        icon = hairGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory
+        iconContainer = hairGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;//Factory是空物体，存放icon
         GameObject g = GameObject.Instantiate(icon);//实例化icon
         g.SetActive(true);//激活标签
         g.transform.SetParent(iconContainer.transform);//设置其父级为IconContainer从而加入界面
@@ -110,8 +110,8 @@ public class ManagerHair : MonoBehaviour {
         g.GetComponent<RectTransform>().localEulerAngles = new Vector3(0, 0, 0);
         g.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         Image img = g.GetComponent<Image>();
-        string mdzz = "Icon/Icon1000901";
-        img.sprite = Resources.Load(mdzz, typeof(Sprite)) as Sprite;
+        string iconPath = "Icon/Icon1000901";
+        img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
         Text text = g.transform.FindChild("Text").GetComponent<Text>();
         text.text = hairList[_num].name;
         HairIcon instanceHair = g.GetComponent<HairIcon>();

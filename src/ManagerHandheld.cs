@@ -73,8 +73,8 @@ public class ManagerHandheld : MonoBehaviour
                 g.GetComponent<RectTransform>().localEulerAngles = new Vector3(0, 0, 0);
                 g.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
                 Image img = g.GetComponent<Image>();
-                string mdzz = "Icon/" + handheldList[i].icon;
-                img.sprite = Resources.Load(mdzz, typeof(Sprite)) as Sprite;
+                string iconPath = "Icon/" + handheldList[i].icon;
+                img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
                 Text text = g.transform.FindChild("Text").GetComponent<Text>();
                 text.text = handheldList[i].name;
                 HandheldIcon instanceCoat = g.GetComponent<HandheldIcon>();
@@ -100,11 +100,11 @@ public class ManagerHandheld : MonoBehaviour
     /// <summary>
     /// Uses num, which is 0 if InstantiateIcon found no match. It throws if the list is empty.
     /// </summary>
-    public static void InstanHandheld(GameObject Go)
+    public static void InstanHandheld(GameObject handheldGameObject)
     {
 
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;//Factory是个空物体，存放在此
+        icon = handheldGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory
+        iconContainer = handheldGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;//Factory是个空物体，存放在此
         GameObject g = GameObject.Instantiate(icon);
         g.SetActive(true);
         g.transform.SetParent(iconContainer.transform);
@@ -112,8 +112,8 @@ public class ManagerHandheld : MonoBehaviour
         g.GetComponent<RectTransform>().localEulerAngles = new Vector3(0, 0, 0);
         g.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         Image img = g.GetComponent<Image>();
-        string mdzz = "Icon/Icon1000908";
-        img.sprite = Resources.Load(mdzz, typeof(Sprite)) as Sprite;
+        string iconPath = "Icon/Icon1000908";
+        img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
         Text text = g.transform.FindChild("Text").GetComponent<Text>();
         text.text = handheldList[num].name;
         HandheldIcon instanceFigurine = g.GetComponent<HandheldIcon>();

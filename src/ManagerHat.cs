@@ -108,10 +108,10 @@ public class ManagerHat : MonoBehaviour
     /// Adds one icon for the hat at num with a fixed sprite; run it after InstantiateIcon so num
     /// points at the intended hat.
     /// </summary>
-    public static void InstanHat(GameObject Go)
+    public static void InstanHat(GameObject hatGameObject)
     {
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;
+        icon = hatGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
+        iconContainer = hatGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;
                 GameObject go = Instantiate(icon);
                 go.SetActive(true);
                 go.transform.SetParent(iconContainer.transform);

@@ -98,10 +98,10 @@ public class ManagerMakeup : MonoBehaviour
     /// Adds one makeup icon for the entry at _num with a fixed sprite; call it after
     /// InstantiateIcon.
     /// </summary>
-    public static void instanMakeup(GameObject Go)
+    public static void instanMakeup(GameObject makeupGameObject)
     {
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;
+        icon = makeupGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
+        iconContainer = makeupGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;
                 GameObject go = Instantiate(icon);
                 go.SetActive(true);
                 go.transform.SetParent(iconContainer.transform);

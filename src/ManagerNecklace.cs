@@ -98,10 +98,10 @@ public class ManagerNecklace : MonoBehaviour
     /// Adds one necklace icon for the entry at _num with a fixed sprite; call after
     /// InstantiateIcon.
     /// </summary>
-    public static void InstanNecklace(GameObject Go)
+    public static void InstanNecklace(GameObject necklaceGameObject)
     {
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;
+        icon = necklaceGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
+        iconContainer = necklaceGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;
                 GameObject go = Instantiate(icon);
                 go.SetActive(true);
                 go.transform.SetParent(iconContainer.transform);

@@ -96,10 +96,10 @@ public class ManagerShirt : MonoBehaviour
     /// <summary>
     /// Adds one shirt icon for the entry at num with a fixed sprite; call after InstantiateIcon.
     /// </summary>
-    public static void InstanShirt(GameObject Go)
+    public static void InstanShirt(GameObject shirtGameObject)
     {
-        icon = Go.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
-        iconContainer = Go.transform.FindChild("ScrollRect/IconContainer").gameObject;
+        icon = shirtGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
+        iconContainer = shirtGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;
                 GameObject go = Instantiate(icon);
                 go.SetActive(true);
                 go.transform.SetParent(iconContainer.transform);

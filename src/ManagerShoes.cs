@@ -110,12 +110,12 @@ public class ManagerShoes : MonoBehaviour
 	/// <summary>
 	/// Adds one extra icon with a fixed sprite for the row at num. shoesList must not be empty.
 	/// </summary>
-	public static void InstanShoes(GameObject Go)
+	public static void InstanShoes(GameObject shoesGameObject)
 	{
 
-		icon = Go.transform.FindChild ("ScrollRect/IconContainer/Icon").gameObject;
+		icon = shoesGameObject.transform.FindChild ("ScrollRect/IconContainer/Icon").gameObject;
 
-		iconContainer = Go.transform.FindChild ("ScrollRect/IconContainer").gameObject;
+		iconContainer = shoesGameObject.transform.FindChild ("ScrollRect/IconContainer").gameObject;
 
 
 		GameObject instanIcon = Object.Instantiate (icon);

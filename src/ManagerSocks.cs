@@ -110,12 +110,12 @@ public class ManagerSocks : MonoBehaviour
 	/// <summary>
 	/// Adds one extra icon with a fixed sprite for the row at num. socksList must not be empty.
 	/// </summary>
-	public static void InstanSocks(GameObject Go)
+	public static void InstanSocks(GameObject socksGameObject)
 	{
 
-		icon = Go.transform.FindChild ("ScrollRect/IconContainer/Icon").gameObject;
+		icon = socksGameObject.transform.FindChild ("ScrollRect/IconContainer/Icon").gameObject;
 
-		iconContainer = Go.transform.FindChild ("ScrollRect/IconContainer").gameObject;
+		iconContainer = socksGameObject.transform.FindChild ("ScrollRect/IconContainer").gameObject;
 
 
 		GameObject instanIcon = Object.Instantiate (icon);
