@@ -18,7 +18,7 @@ public class ManagerCoat : MonoBehaviour {
 
     /// <summary>
     /// Holds the index into coatList of the last entry whose res1 matched a starMatchList entry, as
-    /// opposed to a coat number; instanCoat reads it.
+    /// opposed to a coat number; InstanCoat reads it.
     /// </summary>
     static int num = 0;//此编号与icon.no编号不匹配，此处仅为了让某个已解锁的按钮成为Instanemod创建的目标
     /// <summary>
@@ -114,7 +114,7 @@ public class ManagerCoat : MonoBehaviour {
     /// Adds one extra icon with a fixed sprite, using the coat at index num. num is 0 unless
     /// InstantiateIcon matched something first.
     /// </summary>
-    public static void instanCoat(GameObject coatGameObject)
+    public static void InstanCoat(GameObject coatGameObject)
     {
 
         icon = coatGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory

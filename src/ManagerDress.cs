@@ -19,7 +19,7 @@ public class ManagerDress : MonoBehaviour {
     /// <summary>
     /// Only locked dresses get icons. Appends to dressIconList, so repeated calls duplicate icons.
     /// </summary>
-    public static void InstanIcon(GameObject dressGo)
+    public static void InstantiateIcon(GameObject dressGo)
     {
         icon = dressGo.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//预设
         iconContainer = dressGo.transform.FindChild("ScrollRect/IconContainer").gameObject;//预设存放的容器
@@ -85,7 +85,7 @@ public class ManagerDress : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Uses num, so if it runs before InstanIcon it takes index 0.
+    /// Uses num, so if it runs before InstantiateIcon it takes index 0.
     /// </summary>
     public static void InstanDress(GameObject dressGo)
     {

@@ -98,7 +98,7 @@ public class ManagerHair : MonoBehaviour {
     /// <summary>
     /// Extra icon with a fixed sprite for hairList[_num]. It throws if hairList is empty.
     /// </summary>
-    public static void instanHair(GameObject hairGameObject)
+    public static void InstanHair(GameObject hairGameObject)
     {
 
         icon = hairGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;//Instantia的factory

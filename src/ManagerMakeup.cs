@@ -14,7 +14,7 @@ public class ManagerMakeup : MonoBehaviour
     public static GameObject icon, iconContainer;
 
    /// <summary>
-   /// Index of the last makeup gated by the star list, read by instanMakeup; 0 if none matched.
+   /// Index of the last makeup gated by the star list, read by InstanMakeup; 0 if none matched.
    /// </summary>
    static int _num;
 
@@ -98,7 +98,7 @@ public class ManagerMakeup : MonoBehaviour
     /// Adds one makeup icon for the entry at _num with a fixed sprite; call it after
     /// InstantiateIcon.
     /// </summary>
-    public static void instanMakeup(GameObject makeupGameObject)
+    public static void InstanMakeup(GameObject makeupGameObject)
     {
         icon = makeupGameObject.transform.FindChild("ScrollRect/IconContainer/Icon").gameObject;
         iconContainer = makeupGameObject.transform.FindChild("ScrollRect/IconContainer").gameObject;

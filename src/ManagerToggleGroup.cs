@@ -56,8 +56,7 @@ public class ManagerToggleGroup : MonoBehaviour
         hatGameObject = transform.FindChild("Hat").gameObject;
         necklaceGameObject = transform.FindChild("Necklace").gameObject;
         handheldGameObject = transform.FindChild("Handheld").gameObject;
-        // The dress container is looked up here but not declared in the region of ten kinds, and
-        // it is built by a differently named method further down.
+        // The dress container is looked up here but not declared in the region of ten kinds.
         dressGo = transform.FindChild("Dress").gameObject;
          //遍历MatchTable.JSON配置文件,得到所有单品列表
         foreach (JsonData data in mapsJ)
@@ -449,6 +448,6 @@ public class ManagerToggleGroup : MonoBehaviour
         ManagerHat.InstantiateIcon(hatGameObject);
         ManagerNecklace.InstantiateIcon(necklaceGameObject);
         ManagerHandheld.InstantiateIcon(handheldGameObject);
-        ManagerDress.InstanIcon(dressGo);
+        ManagerDress.InstantiateIcon(dressGo);
     }
 }

@@ -206,7 +206,7 @@ public class YoMobManager : MonoBehaviour
                 // Save writes both keys to disk at once.
                 PlayerPrefs.SetInt("threeStar1", 1);                                        //服饰对应tag
                 PlayerPrefs.Save();
-                ManagerHair.instanHair(hairGo);                                                                         //解锁三星装饰，进行实例化
+                ManagerHair.InstanHair(hairGo);                                                                         //解锁三星装饰，进行实例化
                 icon = "W10030_icon_hair";                                                                              //icon名字
                 intro = "获得新装束";
                 break;
@@ -214,7 +214,7 @@ public class YoMobManager : MonoBehaviour
                 PlayerPrefs.SetInt(LevelTableParse.levelList[8].starMatchList[1], 1);   //保存星级收藏数量 关卡2中的星级收藏服饰
                 PlayerPrefs.SetInt("threeStar2", 1);                                        //服饰对应tag
                 PlayerPrefs.Save();
-                ManagerCoat.instanCoat(coatGo);                        //解锁三星装饰，进行实例化
+                ManagerCoat.InstanCoat(coatGo);                        //解锁三星装饰，进行实例化
                 icon = "w10030_icon_coat";
                 intro = "获得新装束";
                 break;
