@@ -48,8 +48,8 @@ public class ManagerBottoms : MonoBehaviour
                     // item.
                     if (PlayerPrefs.HasKey(bottomsList[i].res1))
                     {
-                        int isUnlock1 = PlayerPrefs.GetInt(bottomsList[i].res1);
-                        if (isUnlock1 == 0)
+                        int isUnLocked = PlayerPrefs.GetInt(bottomsList[i].res1);
+                        if (isUnLocked == 0)
                         {
                             isUnLock = false;
                         }

@@ -22,8 +22,8 @@ public class ManagerCoat : MonoBehaviour {
     /// </summary>
     static int num = 0;//此编号与icon.no编号不匹配，此处仅为了让某个已解锁的按钮成为Instanemod创建的目标
     /// <summary>
-    /// Builds one icon per coat that is still locked; coats matched in level 8's starMatchList and
-    /// unlocked in prefs get no icon here. Call once per panel, because coatIconList is only
+    /// Builds one icon per coat that is shown; coats matched in level 8's starMatchList and not
+    /// yet unlocked in prefs get no icon here. Call once per panel, because coatIconList is only
     /// appended to.
     /// </summary>
     public static void InstantiateIcon(GameObject coatGameObject)
@@ -36,15 +36,15 @@ public class ManagerCoat : MonoBehaviour {
         {
             // Stays true unless this coat's res1 matches a starMatchList entry and its pref is
             // missing or 0.
-            bool isLock = true;
+            bool isShow = true;
             // Uses index 8 of levelList, so levelList needs at least nine entries or this throws.
             foreach (string matchString in Assets.Scripts.LevelTableParse.levelList[8].starMatchList)//如果三种前排中已解锁icon与之匹配，记录当前解锁编号，并赋值给num
             {
                 if (coatList[i].res1 == matchString)
                 {
 
-                    // A saved value of 0 means unlocked. Any other saved value leaves the coat
-                    // locked.
+                    // A saved value of 0 means still locked. Any other saved value leaves the
+                    // coat shown.
                     if (PlayerPrefs.HasKey(coatList[i].res1))
                     {
 
@@ -52,15 +52,15 @@ public class ManagerCoat : MonoBehaviour {
                         if (isUnLocked == 0)
                         {
 
-                            isLock = false;
+                            isShow = false;
                         }
                     }
                     else
                     {
 
                         // The first time a matched key is seen, it is written as 0 so later runs
-                        // read it as unlocked.
-                        isLock = false;
+                        // read it as locked.
+                        isShow = false;
                         PlayerPrefs.SetInt(coatList[i].res1, 0);
                         PlayerPrefs.Save();
                     }
@@ -70,7 +70,7 @@ public class ManagerCoat : MonoBehaviour {
                   
                 }
             }
-            if (isLock) //如果无解锁装备
+            if (isShow) //如果无解锁装备
             {
 
                 GameObject g=GameObject.Instantiate(icon);

@@ -17,7 +17,7 @@ public class ManagerDress : MonoBehaviour {
     /// </summary>
     static int num = 0;//记录最后一个匹配到的裙装编号，供InstanDress使用
     /// <summary>
-    /// Only locked dresses get icons. Appends to dressIconList, so repeated calls duplicate icons.
+    /// Only shown dresses get icons. Appends to dressIconList, so repeated calls duplicate icons.
     /// </summary>
     public static void InstantiateIcon(GameObject dressGo)
     {
@@ -26,7 +26,7 @@ public class ManagerDress : MonoBehaviour {
 
         for (int i = 0; i < dressList.Count; i++)
         {
-            bool isLock = true;
+            bool isShow = true;
             // Requires levelList to have at least nine entries.
             foreach (string matchString in Assets.Scripts.LevelTableParse.levelList[8].starMatchList)
             {
@@ -35,22 +35,22 @@ public class ManagerDress : MonoBehaviour {
                     continue;
                 }
 
-                // A missing key is treated as unlocked and saved as 0. A saved 0 also means
-                // unlocked.
+                // A missing key is treated as locked and saved as 0. A saved 0 also means
+                // locked.
                 if (!PlayerPrefs.HasKey(dressList[i].res1))
                 {
-                    isLock = false;
+                    isShow = false;
                     PlayerPrefs.SetInt(dressList[i].res1, 0);
                     PlayerPrefs.Save();
                 }
                 else if (PlayerPrefs.GetInt(dressList[i].res1) == 0)
                 {
-                    isLock = false;
+                    isShow = false;
                 }
                 // The last match wins.
                 num = i;
             }
-            if (!isLock)
+            if (!isShow)
             {
                 continue;
             }

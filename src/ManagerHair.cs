@@ -31,15 +31,15 @@ public class ManagerHair : MonoBehaviour {
 
         for (int i = 0; i < hairList.Count; i++)
         {
-            bool isLock = true;
+            bool isShow = true;
             // Requires levelList index 8 to exist.
             foreach (string matchString in Assets.Scripts.LevelTableParse.levelList[8].starMatchList)//如果三种前排中已解锁icon与之匹配，记录当前解锁编号，并赋值给num
             {
                 if (hairList[i].res1 == matchString)
                 {
 
-                    // A saved 0 means unlocked. A missing key is treated as unlocked and saved as
-                    // 0.
+                    // A saved 0 means still locked, so no icon. A missing key counts as locked
+                    // and is saved as 0.
                     if (PlayerPrefs.HasKey(hairList[i].res1))
                     {
 
@@ -47,13 +47,13 @@ public class ManagerHair : MonoBehaviour {
                         if (isUnLocked == 0)
                         {
 
-                            isLock = false;
+                            isShow = false;
                         }
                     }
                     else
                     {
 
-                        isLock = false;
+                        isShow = false;
                         PlayerPrefs.SetInt(hairList[i].res1, 0);
                         PlayerPrefs.Save();
                     }
@@ -61,7 +61,7 @@ public class ManagerHair : MonoBehaviour {
                   
                 }
             }
-            if (isLock) //如果无解锁装备
+            if (isShow) //如果无解锁装备
             {
 
                 GameObject g=GameObject.Instantiate(icon);

@@ -37,7 +37,7 @@ public class ManagerShoes : MonoBehaviour
 		iconContainer = shoesGameObject.transform.FindChild ("ScrollRect/IconContainer").gameObject;
 		for (int i = 0; i < shoesList.Count; i++) 
 		{
-			bool isLock = true;
+			bool isShow = true;
 			// levelList must have at least nine entries.
 			foreach (string starMatch in LevelTableParse.levelList[8].starMatchList)
 			{
@@ -45,13 +45,12 @@ public class ManagerShoes : MonoBehaviour
 				{
 					if (PlayerPrefs.HasKey (shoesList [i].res1)) 
 					{
-						// This local hides the static num within this block.
-						int num = PlayerPrefs.GetInt (shoesList [i].res1);
-						if (num == 0) 
+						int isUnLocked = PlayerPrefs.GetInt (shoesList [i].res1);
+						if (isUnLocked == 0) 
 						{
-							isLock = false;
+							isShow = false;
 						} 
-						else if (num == 1) 
+						else if (isUnLocked == 1) 
 						{
 						}
 					}
@@ -59,7 +58,7 @@ public class ManagerShoes : MonoBehaviour
 					{
 						// The first visit stores 0, so later runs read the key and reach the same
 						// result.
-						isLock = false;
+						isShow = false;
 						PlayerPrefs.SetInt (shoesList [i].res1, 0);
 						PlayerPrefs.Save ();
 					}
@@ -69,7 +68,7 @@ public class ManagerShoes : MonoBehaviour
 					num = i;
 				}
 			}
-			if (isLock) {
+			if (isShow) {
 				GameObject instanIcon = Object.Instantiate (icon);
 				instanIcon.SetActive (true);
 				instanIcon.transform.SetParent (iconContainer.transform);
