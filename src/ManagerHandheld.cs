@@ -77,8 +77,8 @@ public class ManagerHandheld : MonoBehaviour
                 img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
                 Text text = g.transform.FindChild("Text").GetComponent<Text>();
                 text.text = handheldList[i].name;
-                HandheldIcon instanceCoat = g.GetComponent<HandheldIcon>();
-                instanceCoat.handheldNo = handheldList[i].no;
+                HandheldIcon instanceHandheld = g.GetComponent<HandheldIcon>();
+                instanceHandheld.handheldNo = handheldList[i].no;
                 handheldIconList.Add(g);
 
                 // The first five by list order start unlocked.
@@ -116,8 +116,8 @@ public class ManagerHandheld : MonoBehaviour
         img.sprite = Resources.Load(iconPath, typeof(Sprite)) as Sprite;
         Text text = g.transform.FindChild("Text").GetComponent<Text>();
         text.text = handheldList[num].name;
-        HandheldIcon instanceFigurine = g.GetComponent<HandheldIcon>();
-        instanceFigurine.handheldNo = handheldList[num].no;
+        HandheldIcon instanceHandheld = g.GetComponent<HandheldIcon>();
+        instanceHandheld.handheldNo = handheldList[num].no;
         handheldIconList.Add(g);
     }
 }
