@@ -66,7 +66,7 @@ public class ManagePhoto : MonoBehaviour {
 		// Count starts at 0, so this loop adds no cells on first start.
 		for (int i = 0; i < Count; i++)
 		{
-			o = Instantiate(ButtonPhoto) as Button;
+			o = Instantiate(ButtonPhoto);
 			o.transform.SetParent(glg.transform);
 			o.transform.localScale = Vector3.one;
 			o.name += i;
@@ -114,19 +114,18 @@ public class ManagePhoto : MonoBehaviour {
 		
 	//Ui004预制体按钮事件
 	public void OnClickButtonPhoto(){
-		Debug.Log (("------"));
+		Debug.Log ("------");
 	}
 
 	public Button AddCell(){
 
-		Button o = Instantiate(ButtonPhoto) as Button;
+		Button o = Instantiate(ButtonPhoto);
 
 		o.transform.SetParent(glg.transform);
 		o.transform.localScale = Vector3.one;
 		// Count serves as both the name suffix and the dictionary key. It only increases, so keys
 		// stay unique.
 		o.name += Count;
-		ManageCell n = o.GetComponent<ManageCell>();
 		cells.Add(Count, o);
 		Count += 1;
 
