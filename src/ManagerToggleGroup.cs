@@ -42,7 +42,7 @@ public class ManagerToggleGroup : MonoBehaviour
     private void Start()
     {
         //解析MatchTable.JSON配置文件
-       JsonData mapsJ = JsonMapper.ToObject(Resources.Load("MatchTable").ToString());
+       JsonData matchTable = JsonMapper.ToObject(Resources.Load("MatchTable").ToString());
 
 
         //在SelectMatchPart中查找
@@ -59,7 +59,7 @@ public class ManagerToggleGroup : MonoBehaviour
         // The dress container is looked up here but not declared in the region of ten kinds.
         dressGo = transform.FindChild("Dress").gameObject;
          //遍历MatchTable.JSON配置文件,得到所有单品列表
-        foreach (JsonData data in mapsJ)
+        foreach (JsonData data in matchTable)
         {
 
             // Every entry must carry a "Sort" key; a missing key makes the indexer throw rather
