@@ -36,7 +36,7 @@ public class ManagerBottoms : MonoBehaviour
 
         for (int i = 0; i < bottomsList.Count; i++)
         {
-            bool isUnLock = true;
+            bool isShow = true;
             // An entry is locked only if its res1 appears in level 8's star list. Entries that are
             // not listed are always shown.
             foreach (string name in LevelTableParse.levelList[8].starMatchList)
@@ -51,12 +51,12 @@ public class ManagerBottoms : MonoBehaviour
                         int isUnLocked = PlayerPrefs.GetInt(bottomsList[i].res1);
                         if (isUnLocked == 0)
                         {
-                            isUnLock = false;
+                            isShow = false;
                         }
                     }
                     else
                     {
-                        isUnLock = false;
+                        isShow = false;
                         PlayerPrefs.SetInt(bottomsList[i].res1, 0);
                         PlayerPrefs.Save();
                     }
@@ -65,7 +65,7 @@ public class ManagerBottoms : MonoBehaviour
             }
             // Locked star items get no icon at all, so indexes in bottomsIconList do not line up
             // with indexes in bottomsList.
-            if (isUnLock)
+            if (isShow)
             {
                 //创建模板
                 GameObject icon1 = Instantiate<GameObject>(icon);
